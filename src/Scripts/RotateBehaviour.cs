@@ -1,0 +1,13 @@
+using UnityEngine;
+public class RotateBehaviour : MonoBehaviour {
+public Vector3 RotationAmount;
+
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		transform.Rotate(RotationAmount* Time.deltaTime);
+	}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+
+public class ScrollBehaviour : MonoBehaviour
+{
+    public int materialIndex;
+    public Vector2 uvAnimationRate = new Vector2(1.0f, 0.0f);
+    public string textureName = "_MainTex";
+
+    //------ Private Variables ------
+    Vector2 uvOffset = Vector2.zero;
+
+
+    void LateUpdate()
+    {
+        uvOffset += (uvAnimationRate * Time.deltaTime);
+        if (renderer.enabled)
+        {
+            renderer.materials[materialIndex].SetTextureOffset(textureName, uvOffset);
+        }
+    }
+}
