@@ -20,7 +20,8 @@ namespace UnityEngine
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return N.Vector3.Subtract(a, b); }
 		public static Vector3 operator *(Vector3 a, float d) { return (N.Vector3)a * d; }
 		public static Vector3 operator *(float d, Vector3 a) { return (N.Vector3)a * d; }
-		public override string ToString() { return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z); }
+		public override string ToString() { return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", Round(x), Round(y), Round(z)); }
+		static float Round(float f) { return (float)System.Math.Round(f, 1) + 0f; }
 	}
 
 	public struct Vector2
