@@ -65,7 +65,7 @@ class Screen
 				Console.WriteLine("[" + t.Key.name + "] " + t.Value);
 		texts = shown;
 		HashSet<GameObject> now = Roots();
-		foreach (GameObject g in roots.Where(g => g == null)) Console.WriteLine("- " + g.name);
+		foreach (GameObject g in roots.Where(g => g == null)) Console.WriteLine("- " + g.name + " at " + g.transform.position);
 		foreach (GameObject g in now.Where(g => !roots.Contains(g))) Console.WriteLine("+ " + g.name + " at " + g.transform.position);
 		roots = now;
 		if (RenderSettings.skybox != sky) Console.WriteLine("sky: " + (sky = RenderSettings.skybox).name);
