@@ -27,14 +27,14 @@ while (!Host.Quit && (line = Console.ReadLine()) != null)
 		}
 		continue;
 	}
-	KeyCode key;
-	string unknown = words.FirstOrDefault(w => !Enum.TryParse(w, true, out key));
+	KeyCode[] keys = new KeyCode[words.Length];
+	string unknown = words.Where((w, i) => !Enum.TryParse(w, true, out keys[i])).FirstOrDefault();
 	if (unknown != null)
 	{
 		Console.WriteLine("unknown key: " + unknown);
 		continue;
 	}
-	Host.Frame(words.Select(w => Enum.Parse<KeyCode>(w, true)).ToArray());
+	Host.Frame(keys);
 	screen.Print();
 }
 

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: built-in components and assets. No physics, rendering or sound:
 // they keep the values that the scripts set.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -58,15 +59,7 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public static Camera current
-		{
-			get
-			{
-				foreach (GameObject g in Host.Live())
-					foreach (Camera c in g.components.FindAll(c => c is Camera && ((Camera)c).enabled)) return c;
-				return null;
-			}
-		}
+		public static Camera current { get { return Host.Live().SelectMany(g => g.components).OfType<Camera>().FirstOrDefault(c => c.enabled); } }
 	}
 
 	public class Material : Object
