@@ -43,7 +43,7 @@ class Screen
 {
 	string scene;
 	Dictionary<Text, string> texts = new Dictionary<Text, string>();
-	HashSet<GameObject> roots = new HashSet<GameObject>();
+	Dictionary<GameObject, string> places = new Dictionary<GameObject, string>();
 	Material sky;
 	Vector3 gravity = Physics.gravity;
 	float timeScale = Time.timeScale;
@@ -54,7 +54,7 @@ class Screen
 		{
 			scene = Application.loadedLevelName;
 			Console.WriteLine("== " + scene);
-			roots = Roots();
+			places = Places();
 			texts.Clear();
 			return;
 		}
@@ -64,10 +64,19 @@ class Screen
 			if (t.Value != "" && (!texts.ContainsKey(t.Key) || texts[t.Key] != t.Value))
 				Console.WriteLine("[" + t.Key.name + "] " + t.Value);
 		texts = shown;
-		HashSet<GameObject> now = Roots();
-		foreach (GameObject g in roots.Where(g => g == null)) Console.WriteLine("- " + g.name + " at " + g.transform.position);
-		foreach (GameObject g in now.Where(g => !roots.Contains(g))) Console.WriteLine("+ " + g.name + " at " + g.transform.position);
-		roots = now;
+		Dictionary<GameObject, string> now = Places();
+		// Destroyed roots ("is null": a destroyed parent equals null).
+		foreach (GameObject g in places.Keys.Where(g => g == null && g.transform.parent is null)) Console.WriteLine("- " + g.name + " at " + g.transform.position);
+		foreach (KeyValuePair<GameObject, string> p in now)
+		{
+			// New: a root, or a child of an object that was there (not the children of a new clone).
+			Transform parent = p.Key.transform.parent;
+			if (!places.ContainsKey(p.Key) && (parent == null || places.ContainsKey(parent.gameObject)))
+				Console.WriteLine("+ " + p.Key.name + " at " + p.Value);
+			else if (parent == null && p.Key.activeInHierarchy && places.ContainsKey(p.Key) && places[p.Key] != p.Value)
+				Console.WriteLine("> " + p.Key.name + " at " + p.Value);
+		}
+		places = now;
 		if (RenderSettings.skybox != sky) Console.WriteLine("sky: " + (sky = RenderSettings.skybox).name);
 		if (Physics.gravity.ToString() != gravity.ToString()) Console.WriteLine("gravity: " + (gravity = Physics.gravity));
 		if (Time.timeScale != timeScale) Console.WriteLine("time scale: " + (timeScale = Time.timeScale));
@@ -75,5 +84,5 @@ class Screen
 		Host.Played.Clear();
 	}
 
-	static HashSet<GameObject> Roots() { return new HashSet<GameObject>(Host.Objects.Where(g => g.transform.parent == null)); }
+	static Dictionary<GameObject, string> Places() { return Host.Objects.ToDictionary(g => g, g => g.transform.position.ToString()); }
 }
