@@ -75,7 +75,7 @@ public static class Scenes
 			((RectTransform)new GameObject("HP" + p + "PGage", typeof(RectTransform), typeof(Image)).transform).sizeDelta = new Vector2(300, 30);
 			Label("LeftTime" + p + "P", "");
 			new GameObject("For" + p + "P");
-			new GameObject(p + "PCamera", typeof(Camera));
+			new GameObject(p + "PCamera", typeof(Camera)).tag = p == 1 ? "MainCamera" : "Untagged";
 			Label("HP" + p + "P", "");
 		}
 

@@ -23,7 +23,7 @@ public class BehaviourTests : Game
 		Wait(1);
 		Assert.Equal("(1.0, 0.0, 0.0)", rotate.transform.forward.ToString());
 		Assert.Equal("(0.0, 0.0, -1.0)", look.transform.forward.ToString());
-		Vector3 flat = Camera.current.transform.position - face.transform.position;
+		Vector3 flat = Camera.main.transform.position - face.transform.position;
 		flat.y = 0;
 		Assert.Equal((flat * (1 / flat.magnitude)).ToString(), face.transform.forward.ToString());
 		Assert.Equal("(0.0, 0.0, 0.0)", Add<Initpositer>(new Vector3(3, 3, 3)).transform.position.ToString());

@@ -81,6 +81,8 @@ public class FieldTests : Game
 		Assert.Equal(50000, second.HP);
 		second.gameObject.SendMessage("OnCollisionEnter", new Collision(Body(2, new Vector3(10, 0, 0)), new Vector3(10, 0, 0)));
 		Assert.Equal(49980, second.HP);
+		second.gameObject.SendMessage("OnCollisionEnter", new Collision(new GameObject("Wall"), new Vector3(10, 0, 0)));
+		Assert.Equal(49980, second.HP);
 
 		Say("ひばしら");
 		second.gameObject.SendMessage("OnTriggerStay", Find<Collider>("TowerFlame(Clone)"));
@@ -104,8 +106,11 @@ public class FieldTests : Game
 		Assert.Equal(185, thing.HP);
 		sphere.SendMessage("OnCollisionEnter", new Collision(Body(3, new Vector3(2, 0, 0)), Vector3.zero));
 		Assert.Equal(185, thing.HP);
+		GameObject floor = new GameObject("Floor");
+		sphere.SendMessage("OnCollisionEnter", new Collision(floor, Vector3.zero));
+		Assert.Equal(185, thing.HP);
 		thing.isBomb = true;
-		sphere.SendMessage("OnCollisionEnter", new Collision(Body(1, Vector3.zero), Vector3.zero));
+		sphere.SendMessage("OnCollisionEnter", new Collision(floor, Vector3.zero));
 		Host.Frame();
 		Host.Frame();
 		Assert.Null(GameObject.Find("Sphere(Clone)"));
@@ -130,6 +135,7 @@ public class FieldTests : Game
 		GameObject car = GameObject.Find("Car(Clone)");
 		Assert.True(car.transform.forward.x > 0);
 		Assert.True(car.GetComponent<Rigidbody>().velocity.x > 0);
+		car.SendMessage("OnCollisionEnter", new Collision(new GameObject("Floor"), Vector3.zero));
 		car.SendMessage("OnCollisionEnter", new Collision(second.gameObject, Vector3.zero));
 		Assert.Equal("車にぶつかって車が消えた！", Text("ExplainText"));
 		Host.Frame();

@@ -59,7 +59,8 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public static Camera current { get { return Host.Live().SelectMany(g => g.components).OfType<Camera>().FirstOrDefault(c => c.enabled); } }
+		// The first enabled camera tagged "MainCamera".
+		public static Camera main { get { return Host.Live().Where(g => g.tag == "MainCamera").SelectMany(g => g.components).OfType<Camera>().FirstOrDefault(c => c.enabled); } }
 	}
 
 	public class Material : Object

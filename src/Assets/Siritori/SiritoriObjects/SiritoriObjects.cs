@@ -60,11 +60,13 @@ public class SiritoriObjects : MonoBehaviour {
 
     public virtual void OnCollisionEnter(Collision _col)
     {
+        // Static scenery has no rigidbody: it deals no damage.
+        if (_col.rigidbody != null)
+        {
+            Vector3 colvel = new Vector3(_col.rigidbody.velocity.x - rigidbody.velocity.x,
+                _col.rigidbody.velocity.y - rigidbody.velocity.y,
+                _col.rigidbody.velocity.z - rigidbody.velocity.z);
 
-        Vector3 colvel = new Vector3(_col.rigidbody.velocity.x - rigidbody.velocity.x,
-            _col.rigidbody.velocity.y - rigidbody.velocity.y,
-            _col.rigidbody.velocity.z - rigidbody.velocity.z);
-        
             if (_col.gameObject.tag != "Players")
             {
                 if (_col.rigidbody.velocity.magnitude > 2.0f && colvel.magnitude >= 3.0f)
@@ -72,6 +74,7 @@ public class SiritoriObjects : MonoBehaviour {
                     HP -= (int)((_col.rigidbody.mass) * colvel.magnitude);
                 }
             }
+        }
 
         if (isBomb){
             HP = 0;

@@ -241,7 +241,11 @@ void OnCollisionStay(Collision _col){
     }
 
     void OnCollisionEnter(Collision _col){
-       
+        // Static scenery, such as the ground, has no rigidbody and deals no damage.
+        if (_col.rigidbody == null)
+        {
+            return;
+        }
         Vector3 colvel = _col.rigidbody.velocity - UpdatedVelocity;
         if (_col.gameObject.tag != "Players")
         {
