@@ -100,7 +100,7 @@ public class MenuManager : MonoBehaviour
 			Selected1P = false;
 			Raw1P.color = BlueNotSelect;
 		}
-		Auor.OneShotSE(2);
+		Auor.OneShotSE((int)SEs.OutGameDecision);
 	}
 
 	//================================================================================
@@ -119,7 +119,7 @@ public class MenuManager : MonoBehaviour
 			Selected2P = false;
 			Raw2P.color = RedNotSelect;
 		}
-		Auor.OneShotSE(2);
+		Auor.OneShotSE((int)SEs.OutGameDecision);
 	}
 
 	void Start()

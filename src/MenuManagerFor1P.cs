@@ -85,7 +85,7 @@ public class MenuManagerFor1P : MonoBehaviour
 			Selected1P = false;
 			Raw1P.color = BlueNotSelect;
 		}
-		Auor.OneShotSE(2);
+		Auor.OneShotSE((int)SEs.OutGameDecision);
 	}
 	
 	void Start()

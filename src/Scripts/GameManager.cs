@@ -63,11 +63,11 @@ public class GameManager : MonoBehaviour
 	{
 		switch(n)
 		{
-			case 0:    return new Vector3(0f, 5.4f, -6.71f);
-			case 1:    return new Vector3(0f, 5.0f, -6.70f);
-			case 2:    return new Vector3(0f, 6.3f, -6.60f);
-			case 3:    return new Vector3(0f, 3.1f, -6.60f);
-			case 4:    return new Vector3(0f, 7.87f, -9.48f);
+			case (int)CharaName.Cule:    return new Vector3(0f, 5.4f, -6.71f);
+			case (int)CharaName.ALLOY:    return new Vector3(0f, 5.0f, -6.70f);
+			case (int)CharaName.Redverk:    return new Vector3(0f, 6.3f, -6.60f);
+			case (int)CharaName.Magician:    return new Vector3(0f, 3.1f, -6.60f);
+			case (int)CharaName.Dragoness:    return new Vector3(0f, 7.87f, -9.48f);
 			default:    return new Vector3(0f, 6.83f, -7.72f);
 		}
 	}
@@ -76,11 +76,11 @@ public class GameManager : MonoBehaviour
 	{
 		switch(n)
 		{
-			case 0:    return 16f;
-			case 1:    return 12f;
-			case 2:    return 15.3f;
-			case 3:    return 3.5f;
-			case 4:    return 30.5f;
+			case (int)CharaName.Cule:    return 16f;
+			case (int)CharaName.ALLOY:    return 12f;
+			case (int)CharaName.Redverk:    return 15.3f;
+			case (int)CharaName.Magician:    return 3.5f;
+			case (int)CharaName.Dragoness:    return 30.5f;
 			default:    return 23.2f;
 		}
 	}
@@ -213,14 +213,14 @@ public class GameManager : MonoBehaviour
 					{
 						if(ReturnJoyKeyDownLRButton(1) || Input.GetKeyDown(KeyCode.Q))
 						{
-							Auor.OneShotSE(3);
+							Auor.OneShotSE((int)SEs.Cancel);
 						}
 					}
 					else if(i == 1)
 					{
 						if(ReturnJoyKeyDownLRButton(2) || Input.GetKeyDown(KeyCode.Slash))
 						{
-							Auor.OneShotSE(3);
+							Auor.OneShotSE((int)SEs.Cancel);
 						}
 					}
 					bool XY_IsPressedLRButton = ((i == 0) ? Input.GetKey(KeyCode.Q) || ReturnJoyKeyLRButton(1) : Input.GetKey(KeyCode.Slash) || ReturnJoyKeyLRButton(2));
@@ -301,7 +301,7 @@ public class GameManager : MonoBehaviour
 	{
 		if(!ChangedToSCENE)
 		{
-			Auor.OneShotSE(4);
+			Auor.OneShotSE((int)SEs.GameSet);
 			//結果画面用の演出
 			goFIN.SetActive(true);
 			string ToDeath1P = (Players[0].HP > 0) ? "LOSE1P" : "WIN1P";
@@ -361,7 +361,7 @@ public class GameManager : MonoBehaviour
 	{
 		char chrOldSiritori = chrNowSiritori;
 		int EnemyNum = 1 - _i;
-		Auor.OneShotSE(0);              //SE
+		Auor.OneShotSE((int)SEs.InGameDecision);              //SE
 		NowHowManyAnswered++;
 		SaveDataText.text = ShowSaveTextFunc();
 		OJS.NGNL[OJS.ReturnFromHiragana(chrOldSiritori.ToString()), CanAccessNum[_AnswerNum]].isUsed = true;
@@ -400,17 +400,17 @@ public class GameManager : MonoBehaviour
 				{
 					SiritoriForwarder soifw = ((GameObject)Instantiate(Resources.Load(VoidTagName), PlayerInfrontPosition, Players[_i].transform.rotation)).GetComponent<SiritoriForwarder>();
 					soifw.goEnemy = Players[EnemyNum].gameObject;
-					Instantiate(Particler.Particles[0], PlayerInfrontPosition, new Quaternion(0f, 0f, 0f, 0f));
+					Instantiate(Particler.Particles[(int)ParticleName.MagicCircle], PlayerInfrontPosition, new Quaternion(0f, 0f, 0f, 0f));
 				}
 				else if(OJS.ReturnIsUpper(CanAccessNum[_AnswerNum], chrNowSiritori))
 				{
 					SiritoriUpper soup = ((GameObject)Instantiate(Resources.Load(VoidTagName), PlayerInfrontPosition + new Vector3(0, -10f, 0), Players[_i].transform.rotation)).GetComponent<SiritoriUpper>();
-					Instantiate(Particler.Particles[0], PlayerInfrontPosition, new Quaternion(0f, 0f, 0f, 0f));
+					Instantiate(Particler.Particles[(int)ParticleName.MagicCircle], PlayerInfrontPosition, new Quaternion(0f, 0f, 0f, 0f));
 				}
 				else
 				{
 					Instantiate(Resources.Load(VoidTagName), UpperPos_Enemy, new Quaternion(0f, 0f, 0f, 0f));
-					Instantiate(Particler.Particles[0], EnemyPosition, new Quaternion(0f, 0f, 0f, 0f));
+					Instantiate(Particler.Particles[(int)ParticleName.MagicCircle], EnemyPosition, new Quaternion(0f, 0f, 0f, 0f));
 				}
 			}
 			//特殊なものは各変数に代入
@@ -500,7 +500,7 @@ public class GameManager : MonoBehaviour
 					else
 					{
 						Instantiate(Resources.Load(VoidObjectName));
-						Instantiate(Particler.Particles[0]);
+						Instantiate(Particler.Particles[(int)ParticleName.MagicCircle]);
 						ExistGround = true;
 						ExplainText.text = "浮かんでいる足場が復活した！";
 					}
@@ -598,7 +598,7 @@ public class GameManager : MonoBehaviour
 			WaintingCounter = 0;
 			//回答選択肢を表示
 			goButtons.SetActive(true);
-			Auor.OneShotSE(2);
+			Auor.OneShotSE((int)SEs.OutGameDecision);
 			int AnsNum = OJS.ReturnFromHiragana(chrNowSiritori.ToString());
 			bool Stop = false;
 			//4件の可読待機処理

@@ -310,7 +310,7 @@ public class GameManagerFor1P : MonoBehaviour {
 	private void ReallyLoadScene(string _SceneName){
 
 		NumSystem.MaxAnsweredWordsFor1P = Mathf.Max(NumSystem.MaxAnsweredWordsFor1P,NowHowManyAnswered);
-		Datas.Data[0] = NumSystem.MaxAnsweredWordsFor1P;
+		Datas.Data[(int)DataOrders.For1PAnsweredNum] = NumSystem.MaxAnsweredWordsFor1P;
 		Datas.WriteData();
 
 		foreach (SiritoriObjects go in FindObjectsOfType(typeof(SiritoriObjects))){
@@ -455,7 +455,7 @@ public class GameManagerFor1P : MonoBehaviour {
 						ExplainText.text = "浮かんでいる足場が消えた！";
 					}else{
 						Instantiate(Resources.Load(Tag));
-						Instantiate(Particler.Particles[0]);
+						Instantiate(Particler.Particles[(int)ParticleName.MagicCircle]);
 						ExistGround = true;
 						ExplainText.text = "浮かんでいる足場が復活した！";
 					}
