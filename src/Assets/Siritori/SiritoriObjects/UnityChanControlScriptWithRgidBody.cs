@@ -179,8 +179,8 @@ void Update ()
         }
         HPText = GameObject.Find("HP1P").GetComponent<Text>();
     }
-    anim.SetFloat("Speed", (float)ZVectord);
-    anim.SetFloat("Direction", (float)XVectord);
+    anim.SetFloat("Speed", ZVectord);
+    anim.SetFloat("Direction", XVectord);
     anim.speed = animSpeed;
 
     float FinalSpeed = ZVectord;
@@ -219,7 +219,7 @@ void Update ()
     }
     HPText.text = "HP:" + HP;
 
-    rigidbody.velocity = (float)0.99 * rigidbody.velocity;
+    rigidbody.velocity = 0.99f * rigidbody.velocity;
     UpdatedVelocity = new Vector3(rb.velocity.x, rb.velocity.y, rb.velocity.z);
 }
 
