@@ -87,7 +87,6 @@ public class ObjectSaver : MonoBehaviour {
     //無ければ-1を返す
     public int ReturnVailableAccessNum(char _Word)
     {
-        int _VailableAcceccNum = -1;
         int _IndexOfNGNLFirst = ReturnFromHiragana(_Word.ToString());
         int[] rand = ReturnRNDINT(SiritoriSavingNum[_IndexOfNGNLFirst]);
 
@@ -98,7 +97,7 @@ public class ObjectSaver : MonoBehaviour {
                 return ii;
             }
         }
-        return _VailableAcceccNum;
+        return -1;
     }
 
     //44音に基づいて配列の添え字を返す
@@ -221,8 +220,7 @@ public class ObjectSaver : MonoBehaviour {
         if (_IndexOfNGNLFirst != -1)
         {
             string StrFromObjName = NGNL[_IndexOfNGNLFirst,_CanAccess].ObjName;
-            int _objLength = StrFromObjName.Length;
-            return SHIFTHiragana(StrFromObjName.ToCharArray()[_objLength - 1]);
+            return SHIFTHiragana(StrFromObjName[StrFromObjName.Length - 1]);
         }
 
         return '0';
@@ -311,7 +309,6 @@ public class ObjectSaver : MonoBehaviour {
     private void LogHowMany()
     {
         string LogAcsess = string.Empty;
-        string LogBase = string.Empty;
         string LogTrue = string.Empty;
         int SUMTRUE = 0;
         for (int i = 0; i < 44; i++)
@@ -321,7 +318,6 @@ public class ObjectSaver : MonoBehaviour {
             SUMTRUE += SiritoriSavingNum[i];
         }
         LogAcsess += ("   Sum is " + SUMTRUE);
-        LogBase += ("   Sum is " + SUMTRUE);
         LogTrue += ("   Sum is " + SUMTRUE);
         Debug.Log(LogAcsess);
         Debug.Log(LogTrue);

@@ -404,7 +404,7 @@ public class GameManager : MonoBehaviour
 				}
 				else if(OJS.ReturnIsUpper(CanAccessNum[_AnswerNum], chrNowSiritori))
 				{
-					SiritoriUpper soup = ((GameObject)Instantiate(Resources.Load(VoidTagName), PlayerInfrontPosition + new Vector3(0, -10f, 0), Players[_i].transform.rotation)).GetComponent<SiritoriUpper>();
+					Instantiate(Resources.Load(VoidTagName), PlayerInfrontPosition + new Vector3(0, -10f, 0), Players[_i].transform.rotation);
 					Instantiate(Particler.Particles[(int)ParticleName.MagicCircle], PlayerInfrontPosition, new Quaternion(0f, 0f, 0f, 0f));
 				}
 				else
@@ -416,26 +416,25 @@ public class GameManager : MonoBehaviour
 			//特殊なものは各変数に代入
 			else if(OJS.ReturnIsSpecific(CanAccessNum[_AnswerNum], chrNowSiritori))
 			{
-				string VoidObjectName = OJS.ReturnTagName(CanAccessNum[_AnswerNum], chrNowSiritori);
 				//空の色を変化
-				if(VoidObjectName == "Morning")
+				if(VoidTagName == "Morning")
 				{
 					ChangeSkybox(0);
 				}
-				else if(VoidObjectName == "Dawn")
+				else if(VoidTagName == "Dawn")
 				{
 					ChangeSkybox(1);
 				}
-				else if(VoidObjectName == "Croud")
+				else if(VoidTagName == "Croud")
 				{
 					ChangeSkybox(2);
 				}
-				else if(VoidObjectName == "Night")
+				else if(VoidTagName == "Night")
 				{
 					ChangeSkybox(3);
 				}
 				//重力の消滅
-				else if(VoidObjectName == "Gravity")
+				else if(VoidTagName == "Gravity")
 				{
 					if(ExistGravity)
 					{
@@ -451,7 +450,7 @@ public class GameManager : MonoBehaviour
 					}
 				}
 				//空気の消滅
-				else if(VoidObjectName == "Air")
+				else if(VoidTagName == "Air")
 				{
 					if(ExistAir)
 					{
@@ -470,7 +469,7 @@ public class GameManager : MonoBehaviour
 					}
 				}
 				//酸素の消滅
-				else if(VoidObjectName == "Oxygen")
+				else if(VoidTagName == "Oxygen")
 				{
 					if(ExistOxygen)
 					{
@@ -489,7 +488,7 @@ public class GameManager : MonoBehaviour
 					}
 				}
 				//フィールド足場の消滅
-				else if(VoidObjectName == "Ground")
+				else if(VoidTagName == "Ground")
 				{
 					if(ExistGround)
 					{
@@ -499,14 +498,14 @@ public class GameManager : MonoBehaviour
 					}
 					else
 					{
-						Instantiate(Resources.Load(VoidObjectName));
+						Instantiate(Resources.Load(VoidTagName));
 						Instantiate(Particler.Particles[(int)ParticleName.MagicCircle]);
 						ExistGround = true;
 						ExplainText.text = "浮かんでいる足場が復活した！";
 					}
 				}
 				//スロー効果
-				else if(VoidObjectName == "Slowly")
+				else if(VoidTagName == "Slowly")
 				{
 					if(ExistSlowly)
 					{
@@ -522,7 +521,7 @@ public class GameManager : MonoBehaviour
 					}
 				}
 				//速い効果
-				else if(VoidObjectName == "Speedy")
+				else if(VoidTagName == "Speedy")
 				{
 					if(ExistSpeedy)
 					{

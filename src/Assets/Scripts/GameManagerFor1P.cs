@@ -389,9 +389,8 @@ public class GameManagerFor1P : MonoBehaviour {
 
 					Instantiate(Particler.Particles[(int)ParticleName.MagicCircle],PTrf,new Quaternion(0,0,0,0));
 				}else if(OJS.ReturnIsUpper(CanAccessNum[_AnswerNum],chrNowSiritori)){
-					SiritoriUpper NewSU =
-					(Instantiate(Resources.Load(GoName),
-					PTrf + new Vector3(0,-10.0f,0),Players.transform.rotation) as GameObject).GetComponent<SiritoriUpper>();
+					Instantiate(Resources.Load(GoName),
+					PTrf + new Vector3(0,-10.0f,0),Players.transform.rotation);
 
 					Instantiate(Particler.Particles[(int)ParticleName.MagicCircle],PTrf,new Quaternion(0,0,0,0));
 				}else{
@@ -399,17 +398,15 @@ public class GameManagerFor1P : MonoBehaviour {
 					Instantiate(Particler.Particles[(int)ParticleName.MagicCircle],PTrn,new Quaternion(0,0,0,0));
 				}
 			}else if(OJS.ReturnIsSpecific(CanAccessNum[_AnswerNum],chrNowSiritori)){
-				string Tag = OJS.ReturnTagName(CanAccessNum[_AnswerNum],chrNowSiritori);
-
-				if(Tag == "Morning"){
+				if(GoName == "Morning"){
 					ChangeSkybox(0);
-				}else if(Tag == "Dawn"){
+				}else if(GoName == "Dawn"){
 					ChangeSkybox(1);
-				}else if(Tag == "Croud"){
+				}else if(GoName == "Croud"){
 					ChangeSkybox(2);
-				}else if(Tag == "Night"){
+				}else if(GoName == "Night"){
 					ChangeSkybox(3);
-				}else if(Tag == "Gravity"){
+				}else if(GoName == "Gravity"){
 					if(ExistGravity){
 						Physics.gravity = new Vector3(0,0,0);
 						ExistGravity = false;
@@ -421,7 +418,7 @@ public class GameManagerFor1P : MonoBehaviour {
 
 						ExplainText.text = "重力が戻った！";
 					}
-				}else if(Tag == "Air"){
+				}else if(GoName == "Air"){
 					if(ExistAir){
 						ExistAir = false;
 						ChangeSkybox(3);
@@ -435,7 +432,7 @@ public class GameManagerFor1P : MonoBehaviour {
 						NeoAco.mute = false;
 						ExplainText.text = "空気が戻った！";
 					}
-				}else if(Tag == "Oxygen"){
+				}else if(GoName == "Oxygen"){
 					if(ExistOxygen){
 						ExistOxygen = false;
 						ChangeSkybox(3);
@@ -448,18 +445,18 @@ public class GameManagerFor1P : MonoBehaviour {
 						NeoAco.mute = false;
 						ExplainText.text = "酸素が戻った！";
 					}
-				}else if(Tag == "Ground"){
+				}else if(GoName == "Ground"){
 					if(ExistGround){
 						Destroy(GameObject.FindWithTag("Ground"));
 						ExistGround = false;
 						ExplainText.text = "浮かんでいる足場が消えた！";
 					}else{
-						Instantiate(Resources.Load(Tag));
+						Instantiate(Resources.Load(GoName));
 						Instantiate(Particler.Particles[(int)ParticleName.MagicCircle]);
 						ExistGround = true;
 						ExplainText.text = "浮かんでいる足場が復活した！";
 					}
-				}else if(Tag == "Slowly"){
+				}else if(GoName == "Slowly"){
 					if(ExistSlowly){
 						ExistSlowly = false;
 						Time.timeScale = 1.0f;
@@ -469,7 +466,7 @@ public class GameManagerFor1P : MonoBehaviour {
 						Time.timeScale = 0.5f;
 						ExplainText.text = "遅くなった！";
 					}
-				}else if(Tag == "Speedy"){
+				}else if(GoName == "Speedy"){
 					if(ExistSpeedy){
 						ExistSpeedy = false;
 						Time.timeScale = 1.0f;

@@ -88,14 +88,6 @@ public class SiritoriForwarder : SiritoriObjects {
 
     public override void OnCollisionEnter(Collision _col)
     {
-        // Static scenery, such as the ground, has no rigidbody and does not stop the vehicle.
-        if (_col.rigidbody == null)
-        {
-            return;
-        }
-        Vector3 colvel = new Vector3(_col.rigidbody.velocity.x - rigidbody.velocity.x,
-            _col.rigidbody.velocity.y - rigidbody.velocity.y,
-            _col.rigidbody.velocity.z - rigidbody.velocity.z);
 
         if (_col.gameObject.tag == "Players")
         {

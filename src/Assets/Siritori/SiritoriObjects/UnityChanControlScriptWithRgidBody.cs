@@ -246,7 +246,6 @@ void OnCollisionStay(Collision _col){
         {
             return;
         }
-        Vector3 colvel = _col.rigidbody.velocity - UpdatedVelocity;
         if (_col.gameObject.tag != "Players")
         {
             if (YZeroVec(_col.relativeVelocity).magnitude > UnityChanControlScriptWithRgidBody.AttackSpeed)
