@@ -296,10 +296,10 @@ public class ObjectSaver : MonoBehaviour {
     }
 
     //上に移動するかどうかを追加したバージョン
-    public void InputWords(bool _IsMoveForward,bool _IsUpper, string _ObjName, string _TagName, string _ShowName)
+    public void InputWords(bool _IsSceneParticle,bool _IsUpper, string _ObjName, string _TagName, string _ShowName)
     {
         int _IndexOfNGNLFirst = ReturnFromHiragana(_ObjName);
-        NGNL[_IndexOfNGNLFirst, SiritoriSavingNum[_IndexOfNGNLFirst]] = new cSiritori(_IsMoveForward,_IsUpper, _ObjName, _TagName, _ShowName);
+        NGNL[_IndexOfNGNLFirst, SiritoriSavingNum[_IndexOfNGNLFirst]] = new cSiritori(_IsSceneParticle,_IsUpper, _ObjName, _TagName, _ShowName);
         SiritoriSavingNum[_IndexOfNGNLFirst]++;
     }
 

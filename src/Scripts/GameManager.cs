@@ -223,7 +223,7 @@ public class GameManager : MonoBehaviour
 							Auor.OneShotSE((int)SEs.Cancel);
 						}
 					}
-					bool XY_IsPressedLRButton = ((i == 0) ? Input.GetKey(KeyCode.Q) || ReturnJoyKeyLRButton(1) : Input.GetKey(KeyCode.Slash) || ReturnJoyKeyLRButton(2));
+					bool IsPressedLRButton = ((i == 0) ? Input.GetKey(KeyCode.Q) || ReturnJoyKeyLRButton(1) : Input.GetKey(KeyCode.Slash) || ReturnJoyKeyLRButton(2));
 					bool[] UDLRkeyDowns =
 					{
 						((i == 0) ? Input.GetKeyDown(KeyCode.S) || Input.GetAxis("YJoy1") < -0.7f   : Input.GetKeyDown(KeyCode.DownArrow) || Input.GetAxis("YJoy2") < -0.7f),
@@ -233,7 +233,7 @@ public class GameManager : MonoBehaviour
 					};
 					if(i == 0) { LeftTimes[0].text = "残り" + (int)(SiritoriWaitingTime - WaintingCounter) + "秒"; }
 					else if(i == 1) { LeftTimes[1].text = "残り" + (int)(SiritoriWaitingTime - WaintingCounter) + "秒"; }
-					if(XY_IsPressedLRButton)      //LRボタンが押された状態か？
+					if(IsPressedLRButton)      //LRボタンが押された状態か？
 																				//回答ボタン後の文字のIMG色を変えコマンドを受付可能な状態に。
 					{
 						for(int ii = 0; ii < 4; ii++)
@@ -637,10 +637,10 @@ public class GameManager : MonoBehaviour
 				Buttons[0].text = "HPが半分になった！";
 				Buttons[1].text = "次の人にパスします!";
 				Buttons[2].text = "もう思いつかない！";
-				int RandomPlayerNum = ((isNowAnswer1P == true) ? 0 : 1);
-				Players[RandomPlayerNum].HP = (1 + Players[RandomPlayerNum].HP) / 2;
-				Answering[RandomPlayerNum] = false;
-				LeftTimes[RandomPlayerNum].gameObject.SetActive(false);
+				int AnsweringPlayerNum = ((isNowAnswer1P == true) ? 0 : 1);
+				Players[AnsweringPlayerNum].HP = (1 + Players[AnsweringPlayerNum].HP) / 2;
+				Answering[AnsweringPlayerNum] = false;
+				LeftTimes[AnsweringPlayerNum].gameObject.SetActive(false);
 				isNowAnswer1P = (isNowAnswer1P == true) ? false : true;       //次の回答プレイヤー
 				chrNowSiritori = OJS.ReturnRandomAvailableHiragana();
 				if(chrNowSiritori == '0')

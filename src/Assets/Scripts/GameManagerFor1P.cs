@@ -313,13 +313,13 @@ public class GameManagerFor1P : MonoBehaviour {
 		Datas.Data[(int)DataOrders.For1PAnsweredNum] = NumSystem.MaxAnsweredWordsFor1P;
 		Datas.WriteData();
 
-		foreach (SiritoriObjects go in FindObjectsOfType(typeof(SiritoriObjects))){
-			go.OnApplicationQuit();
-			Destroy(go);
+		foreach (SiritoriObjects soj in FindObjectsOfType(typeof(SiritoriObjects))){
+			soj.OnApplicationQuit();
+			Destroy(soj);
 		}
-		foreach (SiritoriPhenomenon go in FindObjectsOfType(typeof(SiritoriPhenomenon))){
-			go.OnApplicationQuit();
-			Destroy(go);
+		foreach (SiritoriPhenomenon sph in FindObjectsOfType(typeof(SiritoriPhenomenon))){
+			sph.OnApplicationQuit();
+			Destroy(sph);
 		}
 		
 		//設定をすべて戻す
@@ -367,7 +367,7 @@ public class GameManagerFor1P : MonoBehaviour {
 		string GoName = OJS.ReturnTagName(CanAccessNum[_AnswerNum],chrNowSiritori);
 
 		//同名↑オブジェクトが存在するかどうか
-		GameObject NG = GameObject.Find(GoName + "(Clone)");
+		GameObject FoundObject = GameObject.Find(GoName + "(Clone)");
 
 		Vector3 PPos = new Vector3(Players.transform.position.x,Players.transform.position.y + 12.0f,Players.transform.position.z);
 		Vector3 PTrn = Players.transform.position;
@@ -377,7 +377,7 @@ public class GameManagerFor1P : MonoBehaviour {
 
 
 		//オブジェクトの設定
-		if(NG == null){
+		if(FoundObject == null){
 			ExplainText.text = OJS.ReturnShowName(CanAccessNum[_AnswerNum],chrNowSiritori) + "　が現れた！";
 			if(OJS.ReturnIsSceneParticle(CanAccessNum[_AnswerNum],chrNowSiritori)){
 				Instantiate(Resources.Load(GoName),PTrn,new Quaternion(0,0,0,0));
@@ -488,9 +488,9 @@ public class GameManagerFor1P : MonoBehaviour {
 
 		}else{
 			ExplainText.text = OJS.ReturnShowName(CanAccessNum[_AnswerNum],chrNowSiritori) + "　が消えた！";
-			foreach(SiritoriParent str in FindObjectsOfType(typeof(SiritoriParent))){
-				if(str.name.Equals(GoName + "(Clone)")){
-					Destroy(str.gameObject);
+			foreach(SiritoriParent spar in FindObjectsOfType(typeof(SiritoriParent))){
+				if(spar.name.Equals(GoName + "(Clone)")){
+					Destroy(spar.gameObject);
 				}
 			}
 

@@ -29,10 +29,10 @@ public class SiritoriForwarder : SiritoriObjects {
 
         if (isGotoEnemy && goEnemy != null)
         {
-            Vector2 Velocity_Jibun = new Vector2(transform.position.x, transform.position.z);
-            Vector2 Velocity_Player = new Vector2(goEnemy.transform.position.x, goEnemy.transform.position.z);
+            Vector2 Position_Jibun = new Vector2(transform.position.x, transform.position.z);
+            Vector2 Position_Player = new Vector2(goEnemy.transform.position.x, goEnemy.transform.position.z);
 
-            Vector2 Velocity_Jibun_and_Player = Velocity_Player - Velocity_Jibun;
+            Vector2 Velocity_Jibun_and_Player = Position_Player - Position_Jibun;
             Vector2 Velocity_Forward = new Vector2(transform.forward.x, transform.forward.z);
 
             Vector2 Velocity_kakari = Velocity_Jibun_and_Player - Velocity_Forward;
