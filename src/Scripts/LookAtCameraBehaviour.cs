@@ -1,9 +1,6 @@
 using UnityEngine;
 
 public class LookAtCameraBehaviour : MonoBehaviour {
-	public LookAtCameraBehaviour()
-	{
-	}
 	// Use this for initialization
 	void Start () {
 	}
