@@ -1,5 +1,5 @@
 // The Unity player's part: builds, in code, each scene's named objects that the scripts look up,
-// and blank placeholder prefabs. No art; values only where a job needs them to show itself.
+// and blank placeholder prefabs. No art; values only where the game needs them to show itself.
 using System;
 using System.Linq;
 using UnityEngine;
