@@ -33,7 +33,6 @@ public class UnityChanControlScriptWithRgidBody : MonoBehaviour {
     public bool is3P;
     public bool is4P;
 
-    private Vector3 UpdatedVelocity;
     private Audioer Auor;
 
     public void AirDamaging(){
@@ -220,7 +219,6 @@ void Update ()
     HPText.text = "HP:" + HP;
 
     rigidbody.velocity = 0.99f * rigidbody.velocity;
-    UpdatedVelocity = new Vector3(rb.velocity.x, rb.velocity.y, rb.velocity.z);
 }
 
 void OnCollisionStay(Collision _col){
