@@ -545,7 +545,7 @@ public class GameManager : MonoBehaviour
 			}
 			//個々ごとに外部文を変更
 			{
-				if(OJS.ReturnTagName(CanAccessNum[_AnswerNum], chrNowSiritori) == "Light")
+				if(VoidTagName == "Light")
 				{
 					ExplainText.text = "灯りが戻った！";
 				}
@@ -563,7 +563,7 @@ public class GameManager : MonoBehaviour
 				}
 			}
 			//個々ごとに外部文を変更
-			if(OJS.ReturnTagName(CanAccessNum[_AnswerNum], chrNowSiritori) == "Light")
+			if(VoidTagName == "Light")
 			{
 				ExplainText.text = "灯りが消えた！";
 			}

@@ -482,7 +482,7 @@ public class GameManagerFor1P : MonoBehaviour {
 				Instantiate(Particler.Particles[2],PTrn + Players.transform.forward * 10.0f,new Quaternion(0,0,0,0));
 			}
 
-			if(OJS.ReturnTagName(CanAccessNum[_AnswerNum],chrNowSiritori) == "Light"){
+			if(GoName == "Light"){
 				ExplainText.text = "灯りが戻った！";
 			}
 
@@ -495,7 +495,7 @@ public class GameManagerFor1P : MonoBehaviour {
 			}
 
 
-			if(OJS.ReturnTagName(CanAccessNum[_AnswerNum],chrNowSiritori) == "Light"){
+			if(GoName == "Light"){
 				ExplainText.text = "灯りが消えた！";
 			}
 		}
